@@ -136,7 +136,7 @@ var dbPath = filepath;
 
         _connection.Update(new GuanqianPerson() { Id = id, ShiJian = ShiJian, Age = 2 });
 
-        if (id < 11)
+        if (id < 11 && _connection.Find<GuanqianPerson>(id + 1)?.Age != 2)
         {
             _connection.Update(new GuanqianPerson() { Id = id + 1, ShiJian = "", Age = 1 });
         }
@@ -182,5 +182,13 @@ var dbPath = filepath;
     {
 
         return _connection.Table<GuanqianPerson>();
+    }
+
+    /// <summary>
+    /// 关闭数据库连接
+    /// </summary>
+    public void Close()
+    {
+        _connection.Close();
     }
 }

@@ -26,6 +26,7 @@ public class GuanQiaXuanZhe_ShuJU : MonoBehaviour {
         {
             arrayList.Add(item);
         }
+        ds.Close();
 
         if (obj != null)//如果传播对象不为空
         {

@@ -94,9 +94,9 @@ public class sphereScript : MonoBehaviour
         //加力区
         if (other.gameObject.CompareTag("JiaLi"))
         {
-            // Exact float comparison: only rotations of exactly 0, 90, 180 or 270 push; this runs
-            // every physics step while touching.
-            float JiaLiDi = other.gameObject.transform.eulerAngles.y;
+            // Rounded to whole degrees, as the rotation reads back with float error: only rotations of
+            // 0, 90, 180 or 270 push; this runs every physics step while touching.
+            float JiaLiDi = Mathf.Round(other.gameObject.transform.eulerAngles.y) % 360;
             if (JiaLiDi == 0)
             {
                 rigidbody1.AddForce(new Vector3(0, 0, -50));
@@ -176,10 +176,11 @@ public class sphereScript : MonoBehaviour
 
 
 
-            // Saves the time for record ID and marks it 2; for ids below 11 the next record is set
-            // to 1.
+            // Saves the time for record ID and marks it 2; for ids below 11 the next record, unless
+            // already completed, is set to 1.
             DataService ds = new DataService("GuanQiaXingXiSQL.db");
             ds.Update(ID, timeSpend.ToString());
+            ds.Close();
             main.Showbanner();
 
         }

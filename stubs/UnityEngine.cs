@@ -195,15 +195,32 @@ namespace UnityEngine
         public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
+    /// <summary>Kept as a unit quaternion in floats, as the engine keeps it, so angles read back with its rounding.</summary>
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
-        public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
+        public float x, y, z, w;
+
+        // The engine's order: z, then x, then y.
+        public static Quaternion Euler(Vector3 euler)
+        {
+            float h = MathF.PI / 360;
+            float sx = MathF.Sin(euler.x * h), cx = MathF.Cos(euler.x * h), sy = MathF.Sin(euler.y * h), cy = MathF.Cos(euler.y * h);
+            float sz = MathF.Sin(euler.z * h), cz = MathF.Cos(euler.z * h);
+            return new Quaternion { x = cy * sx * cz + sy * cx * sz, y = sy * cx * cz - cy * sx * sz, z = cy * cx * sz - sy * sx * cz, w = cy * cx * cz + sy * sx * sz };
+        }
+
+        public Vector3 eulerAngles => new Vector3(
+            Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+            Degrees(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+            Degrees(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+
+        static float Degrees(float radians) => (radians * 180 / MathF.PI + 360) % 360;
     }
 
     public static class Mathf
     {
         public static float Sin(float f) => (float)Math.Sin(f);
+        public static float Round(float f) => MathF.Round(f);
     }
 
     public static class Time

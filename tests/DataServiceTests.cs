@@ -17,6 +17,11 @@ public class DataServiceTests : EngineTest
         Open().Update(1, "12.5");
         Assert.Equal(new[] { ("12.5", 2), ("", 1), ("", 0) }, Rows().Take(3));
 
+        // Replaying level 1 after level 2 is done keeps level 2's record.
+        Open().Update(2, "8");
+        Open().Update(1, "10");
+        Assert.Equal(new[] { ("10", 2), ("8", 2), ("", 1) }, Rows().Take(3));
+
         Open().Update(11, "3");
         Assert.Equal(("3", 2), Rows()[10]);
         Assert.Equal(0, Rows()[11].Item2);
