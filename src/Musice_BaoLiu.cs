@@ -7,7 +7,7 @@ public class Musice_BaoLiu : MonoBehaviour
     {
         get
         {
-            return Musice_BaoLiu.instance;
+            return instance;
         }
     }
     /// <summary>
@@ -17,25 +17,25 @@ public class Musice_BaoLiu : MonoBehaviour
     private void Awake()
     {
         //保持唯一
-        if (Musice_BaoLiu.instance != null && Musice_BaoLiu.instance != this)
+        if (instance != null && instance != this)
         {
-            UnityEngine.Object.Destroy(base.gameObject);
+            Destroy(gameObject);
             return;
         }
-        Musice_BaoLiu.instance = this;
+        instance = this;
         //场景切换不销毁音乐 
-        UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
-        Musice_BaoLiu.audio = base.GetComponent<AudioSource>();
+        DontDestroyOnLoad(gameObject);
+        audio = GetComponent<AudioSource>();
 
         // The static clip array is filled from the inspector field before the first PlaySting call
         // reads it.
-        Musice_BaoLiu.Musice_zu = this.Musice_zu1;
-        Musice_BaoLiu.PlaySting(0);
+        Musice_zu = Musice_zu1;
+        PlaySting(0);
     }
     //0 第一次进入开始界面播放 1 初始化  100 死亡 保留 2-10 
     public static void PlaySting(int ChangJing)
     {
-        if (Musice_BaoLiu.audio == null)
+        if (audio == null)
         {
             return;
         }
@@ -43,28 +43,27 @@ public class Musice_BaoLiu : MonoBehaviour
         // menu keeps the track going.
         if (ChangJing == 0 || ChangJing == 1)
         {
-            if (Musice_BaoLiu.audio.clip != Musice_BaoLiu.Musice_zu[0])
+            if (audio.clip != Musice_zu[0])
             {
-                Musice_BaoLiu.audio.Stop();
-                Musice_BaoLiu.audio.clip = Musice_BaoLiu.Musice_zu[0];
-                Musice_BaoLiu.audio.Play();
+                audio.Stop();
+                audio.clip = Musice_zu[0];
+                audio.Play();
             }
         }
-        else
-        if (ChangJing == 100)
+        else if (ChangJing == 100)
         {
             // Code 100 uses clip 1 and restarts it if it was stopped.
-            if (Musice_BaoLiu.audio.clip != Musice_BaoLiu.Musice_zu[1])
+            if (audio.clip != Musice_zu[1])
             {
-                Musice_BaoLiu.audio.Stop();
-                Musice_BaoLiu.audio.clip = Musice_BaoLiu.Musice_zu[1];
-                Musice_BaoLiu.audio.Play();
+                audio.Stop();
+                audio.clip = Musice_zu[1];
+                audio.Play();
             }
             else
             {
-                if (!Musice_BaoLiu.audio.isPlaying)
+                if (!audio.isPlaying)
                 {
-                    Musice_BaoLiu.audio.Play();
+                    audio.Play();
                 }
             }
         }
@@ -72,11 +71,11 @@ public class Musice_BaoLiu : MonoBehaviour
         // codes change nothing.
         for (int i = 2; i < 11; i++)
         {
-            if (ChangJing == i && Musice_BaoLiu.audio.clip != Musice_BaoLiu.Musice_zu[ChangJing])
+            if (ChangJing == i && audio.clip != Musice_zu[ChangJing])
             {
-                Musice_BaoLiu.audio.Stop();
-                Musice_BaoLiu.audio.clip = Musice_BaoLiu.Musice_zu[ChangJing];
-                Musice_BaoLiu.audio.Play();
+                audio.Stop();
+                audio.clip = Musice_zu[ChangJing];
+                audio.Play();
                 return;
             }
         }
