@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// 通过从数据库载入数据并传播给其他游戏对象
@@ -15,14 +16,13 @@ public class GuanQiaXuanZhe_ShuJU : MonoBehaviour {
     {
         // This runs in Awake so the tagged buttons are gathered before Start sends them data.
         obj = GameObject.FindGameObjectsWithTag("GuanQiaXuanZhe");
-        Musice_BaoLiu.PlaySting(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Musice_BaoLiu.PlaySting(SceneManager.GetActiveScene().buildIndex);
     }
     void Start()
     {
         DataService ds = new DataService("GuanQiaXingXiSQL.db");//找到数据库
-        IEnumerable<GuanqianPerson> iEnumerable = ds.GetQuanShuJu();//查询返回全部数据
 
-        foreach (GuanqianPerson item in iEnumerable)
+        foreach (GuanqianPerson item in ds.GetQuanShuJu())//查询返回全部数据
         {
             arrayList.Add(item);
         }
@@ -30,14 +30,11 @@ public class GuanQiaXuanZhe_ShuJU : MonoBehaviour {
 
         if (obj != null)//如果传播对象不为空
         {
-            int number = 0;
             foreach (var item in obj)//将数据传播
             {
-                string objName = item.name;
                 // Object names must carry the level index after a five-character prefix; a shorter
                 // name throws in Substring, and a non-numeric rest throws in Convert.
-                objName = objName.Substring(5);
-                number = Convert.ToInt32(objName);
+                int number = Convert.ToInt32(item.name.Substring(5));
                 // The number indexes the database rows in query order, so it must be below the row
                 // count or the ArrayList throws.
                 item.SendMessage("GuanQiaXingXiSQL", arrayList[number]);
