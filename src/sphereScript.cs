@@ -9,7 +9,7 @@ public class sphereScript : MonoBehaviour
     //力的倍数，控制作用力的大小
     public float beishu;
     //收集币的个数
-    private float UI;
+    private float shouJiGeShu;
     //关卡中币的总数
     public float zongGeShu;
     //币的数量文本
@@ -37,7 +37,7 @@ public class sphereScript : MonoBehaviour
     {
         if (text1 != null && image1 != null)
         {
-            text1.text = "" + UI.ToString();
+            text1.text = shouJiGeShu.ToString();
             image1.fillAmount = 0;
         }
 
@@ -131,16 +131,16 @@ public class sphereScript : MonoBehaviour
         {
             //金币销毁
             Destroy(other.gameObject);
-            UI++;
+            shouJiGeShu++;
             audio[0].Play();
             if (text1 != null && image1 != null)
             {
-                text1.text = "" + UI.ToString();
+                text1.text = shouJiGeShu.ToString();
                 // 3 of 12 coins gives 0.25. If zongGeShu is 0, the first coin ends the level.
-                image1.fillAmount = UI / zongGeShu;
+                image1.fillAmount = shouJiGeShu / zongGeShu;
             }
             //收集金币数量达到关卡的金币的总数就结束
-            if (UI >= zongGeShu)
+            if (shouJiGeShu >= zongGeShu)
             {
                 JieShu();
             }
