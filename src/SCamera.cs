@@ -5,12 +5,12 @@ public class SCamera : MonoBehaviour
     //小球对象
     public GameObject sphere;
     //摄像机相对于小球的偏移量
-    private Vector3 vector3;
+    private Vector3 pianYiLiang;
     public GameObject UIJieMian;
     void Start()
     {
         //初始化偏移量
-        vector3 = transform.position - sphere.transform.position;
+        pianYiLiang = transform.position - sphere.transform.position;
 
         main.Removebanner();
 
@@ -23,7 +23,7 @@ public class SCamera : MonoBehaviour
     }
     private void LateUpdate()
     {
-        transform.position = sphere.transform.position + vector3;
+        transform.position = sphere.transform.position + pianYiLiang;
         // Back key pauses by zeroing timeScale, stops the music and shows the menu.
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
