@@ -152,13 +152,13 @@ var dbPath = filepath;
 
             if (i == 1)
             {
-                person.GuanqianPerson1(Id: i, ShiJian: "", Age: 1);
+                person.SheZhi(Id: i, ShiJian: "", Age: 1);
 
 
             }
             else
             {
-                person.GuanqianPerson1(Id: i, ShiJian: "", Age: 0);
+                person.SheZhi(Id: i, ShiJian: "", Age: 0);
             }
             _connection.Insert(person);
         }

@@ -14,7 +14,7 @@ public class GuanqianPerson
     /// <summary>
     /// Plain method, not a constructor; jianBiao reuses one instance for every insert.
     /// </summary>
-    public void GuanqianPerson1(int Id,  string ShiJian, int Age)
+    public void SheZhi(int Id,  string ShiJian, int Age)
     {
         this.Id = Id;
         this.ShiJian = ShiJian;
