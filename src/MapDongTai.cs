@@ -43,8 +43,7 @@ public class MapDongTai :MonoBehaviour {
     {
         // Y_XuanZuan treats timeSpend times the multiplier as degrees, so a multiplier of 90 turns
         // a quarter turn per unit of timeSpend.
-        float RotationY = timeSpend * YunDongSuDuBeiSu;
-        transform.rotation = Quaternion.Euler(new Vector3(0, RotationY, 0));
+        transform.rotation = Quaternion.Euler(new Vector3(0, timeSpend * YunDongSuDuBeiSu, 0));
 
     }
 }

@@ -5,7 +5,6 @@ public class YouXiZhong : MonoBehaviour
 {
     public float SiWangGao = -10;
 
-    private Vector3 WeiZiXiangLian;
     public GameObject UIJieMian;
     public GameObject Image_kaiSiYouXiDaoJiShi;
 
@@ -15,9 +14,8 @@ public class YouXiZhong : MonoBehaviour
     }
     private void LateUpdate()
     {
-        WeiZiXiangLian = transform.position;
         // The timeScale check keeps SiWan from firing again while paused or after the level ends.
-        if (WeiZiXiangLian.y < SiWangGao && Time.timeScale != 0)
+        if (transform.position.y < SiWangGao && Time.timeScale != 0)
         {
             SiWan();
         }
