@@ -11,7 +11,7 @@ Application.persistentDataPath = Directory.CreateTempSubdirectory("gunqiu").Full
 string Open(GuanqiaXuanZhe_main[] levels) =>
     string.Join(" ", levels.Select(l => $"level {l.diJiGe} {(l.GetComponent<Button>().interactable ? "open" : "locked")}"));
 
-var music = Scenes.StartScene();
+Scenes.StartScene();
 EngineHost.Frame();
 Console.WriteLine($"1. start scene {SceneManager.GetActiveScene().buildIndex}: music {Musice_BaoLiu.audio.clip.name} playing {Musice_BaoLiu.audio.isPlaying}");
 

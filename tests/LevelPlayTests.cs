@@ -110,7 +110,7 @@ public class LevelPlayTests : EngineTest
     public void CameraFollowsAndTheBackKeyPauses()
     {
         main.bannerShown = true;
-        var music = Scenes.StartScene();
+        Scenes.StartScene();
         var l = Scenes.LevelScene(1, 3);
         Assert.False(main.bannerShown);
         l.ball.transform.position = new Vector3(3, 1, 2);
